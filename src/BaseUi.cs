@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class BaseUi : MonoBehaviour
+{
+    void Start()
+    {
+       
+    }
+
+    void Update()
+    {
+        
+    } 
+    
+
+}

@@ -1,0 +1,34 @@
+using System.Collections;
+using System.Collections.Generic;
+using EaseTools;
+using UnityEngine;
+
+public class RewardUi : MonoBehaviour
+{
+public EaseUI RevealPanel;
+public EaseUI skip;
+
+public EaseUI HeaderPanel;
+public AudioSource RevealSound;
+
+  public void Show()
+  {
+      StartCoroutine(St());
+  }
+
+  public void Hide()
+  {  
+      HeaderPanel.MoveOut();
+      skip.MoveOut();
+      RevealPanel.MoveOut();
+  }
+
+  IEnumerator St()
+  {
+      HeaderPanel.MoveIn();
+      yield return new WaitForSeconds(.7f);
+      skip.MoveIn();
+      RevealPanel.MoveIn();
+      RevealSound.Play();
+  }
+}

@@ -1,0 +1,86 @@
+using UnityEngine;
+using TMPro;
+
+/// <summary>
+/// Counts score over time during a run and adds the run's alien points to saved money once on
+/// death.
+/// </summary>
+public class score : MonoBehaviour
+{
+    public destroy ds;
+    private float alienpoints;  
+    public  TextMeshProUGUI Score;
+     public int sc;
+    public float ap;
+    public TextMeshProUGUI highscore, al, Score1;
+    private bool stopcollect;
+    public static int numlife = 0;
+    public GameObject restat, revive;
+    public gameover go;
+    float rs = 1;
+    public TextMeshProUGUI alienpoint;
+    void Start()
+    {
+        alienpoints = PlayerPrefs.GetFloat("money");
+         
+      TappxManagerUnity.instance.loadInterstitial(false);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (!destroy.dead)
+        {
+            // rs drops by 8 per second from 1, so score grows by roughly 8 points a second.
+            if (rs <= 0)
+            {
+                sc = sc + 1;
+                Score.text = sc.ToString();
+                alienpoint.text = ap.ToString();
+                rs = 1;
+            }
+            
+            if (rs>0)
+            {
+                rs -= 8*Time.deltaTime;
+            }
+        }
+        // This runs every frame, so each new point above the high score saves it and reports it to
+        // the leaderboard again.
+        if (sc > PlayerPrefs.GetInt("highscore",0))
+        {
+            PlayerPrefs.SetInt("highscore", sc);
+            highscore.text = PlayerPrefs.GetInt("highscore").ToString();
+            go.hi = true;
+            gpg_manager.reportscore();
+        }
+        else
+        {
+            highscore.text = PlayerPrefs.GetInt("highscore").ToString();
+
+        }
+
+        if (destroy.dead)
+        {
+            // stopcollect makes sure ap is added to money only once per death, even though Update
+            // keeps running.
+            if (!stopcollect)
+            {
+                al.text = ap.ToString();
+                alienpoints = alienpoints + ap;
+                Score1.text = sc.ToString();
+                stopcollect = true;
+                Debug.Log("money" + alienpoints);
+                PlayerPrefs.SetFloat("money", alienpoints);
+
+            }
+          
+
+           }
+
+          
+    }
+   
+    
+
+}
