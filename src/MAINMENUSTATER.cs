@@ -2,7 +2,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Audio;
 using System.Collections;
 using System.Collections.Generic;
 using EaseTools;
@@ -41,8 +40,8 @@ public class MAINMENUSTATER : MonoBehaviour
         yield return sc(Vector3.zero, aiscale, dur);
         // Menu audio starts only after the scale-in finishes, and only on the first entry; startm
         // skips it.
-        al.Al.clip = al.alst;
-        al.Al.Play();
+        al.MusicSource.clip = al.alst;
+        al.MusicSource.Play();
 
     }
     public IEnumerator startm()

@@ -51,7 +51,7 @@ public class score : MonoBehaviour
         {
             PlayerPrefs.SetInt("highscore", sc);
             highscore.text = PlayerPrefs.GetInt("highscore").ToString();
-            go.hi = true;
+            go.IsNewHighScore = true;
             gpg_manager.reportscore();
         }
         else
