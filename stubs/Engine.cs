@@ -18,7 +18,6 @@ namespace UnityEngine
         public static void Destroy(Object obj, float delay = 0) => Engine.Destroy(obj, delay);
         public static T FindObjectOfType<T>() => Engine.Live<T>().FirstOrDefault();
         internal Object Clone() => (Object)MemberwiseClone();
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
