@@ -57,7 +57,7 @@ namespace UnityEngine
         }
 
         public static GameObject FindGameObjectWithTag(string t) =>
-            Engine.objects.FirstOrDefault(o => o.tag == t && o.activeInHierarchy && !o.destroyed);
+            Engine.objects.FirstOrDefault(o => o.tag == t && o.activeInHierarchy);
     }
 
     public class Component : Object
@@ -183,7 +183,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => objects.LastOrDefault(o => o.name == name && o.activeInHierarchy);
 
-        public static List<T> Live<T>() => objects.Where(o => o.activeInHierarchy && !o.destroyed)
+        public static List<T> Live<T>() => objects.Where(o => o.activeInHierarchy)
             .SelectMany(o => o.components).OfType<T>().Where(c => !(c is Behaviour b) || b.enabled).ToList();
 
         public static void Play(float seconds)
