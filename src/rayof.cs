@@ -14,11 +14,11 @@ public class rayof : MonoBehaviour
     {
         // Subscribing in OnEnable and leaving in OnDisable keeps a disabled or destroyed laser out
         // of the static event.
-        raysight.sheete += sheet;
+        raysight.fired += sheet;
     }
     private void OnDisable()
     {
-        raysight.sheete -= sheet;
+        raysight.fired -= sheet;
     }
 
     public    void sheet()
@@ -26,16 +26,16 @@ public class rayof : MonoBehaviour
     lazer.SetPosition(0,fir.position);
    // The beam stays vertical: the end point keeps fir's x and takes only the hit's y.
    lazer.SetPosition(1,new Vector3(fir.position.x,ray_tar.info.point.y));
-   StartCoroutine(sh());
+   StartCoroutine(flash());
    
    }
-   IEnumerator sh()
+   IEnumerator flash()
    {
        lazer.enabled = true;
-        GameObject cur = Instantiate(feff,new Vector3(fir.position.x,ray_tar.info.point.y),Quaternion.identity);
+        GameObject effect = Instantiate(feff,new Vector3(fir.position.x,ray_tar.info.point.y),Quaternion.identity);
        // The beam is visible for 0.02 seconds; the effect object is removed one second after that.
        yield return new WaitForSeconds(0.02f);
-        Destroy(cur,1);
+        Destroy(effect,1);
         lazer.enabled = false;
    }
 }

@@ -10,12 +10,12 @@ public class raysight : MonoBehaviour
     public float[] Startime;
     public rayof r1,r2;
     public Transform sh;
-    public delegate void shoote();
+    public delegate void fire_handler();
     /// <summary>
     /// Static event with no null check at the call; at least one rayof must be subscribed, or
     /// firing throws.
     /// </summary>
-    public  static event shoote sheete;
+    public  static event fire_handler fired;
     public AudioSource sha,ads;
     public int dam;
     public int[] Dam;
@@ -45,7 +45,7 @@ public class raysight : MonoBehaviour
         info = Physics2D.Raycast(sh.position,transform.up,dis);
         if(frerate<=0 && info.collider != null && info.collider.CompareTag("enemy"))
         {
-           sheete();
+           fired();
             ps.fire();
             frerate = starttime;
             
@@ -65,7 +65,7 @@ public class raysight : MonoBehaviour
         {
            
             Debug.Log("shoot boss1");
-             sheete();
+             fired();
             ps.fire();
             frerate = starttime;
                     // enemy_com is set only by set_enemy; if the boss tag is hit before that call,
