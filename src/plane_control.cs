@@ -9,7 +9,7 @@ public class plane_control : MonoBehaviour
 {
     Rigidbody2D rb;
     public float speed;
-    float turn_sped;
+    float turn_speed;
     public Transform pos;
     Animator anim;
     public Transform pos1;
@@ -20,7 +20,7 @@ public class plane_control : MonoBehaviour
     /// Selected plane index, shared through the static so raysight can read its fire rate and
     /// damage.
     /// </summary>
-    public static int p = 0;
+    public static int selected_plane = 0;
     
 
     public Sprite[] planes;
@@ -28,29 +28,29 @@ public class plane_control : MonoBehaviour
     public SpriteRenderer plane,lplane ;
     public static bool insta;
     public float xleft,xright;
-    float po;
+    float x_pos;
     public static float insvel;
     public Collider2D p1,p2;
-    bool visiad;
+    bool banner_shown;
     
     private void Awake()
     {
-        p = PlayerPrefs.GetInt("plane");
+        selected_plane = PlayerPrefs.GetInt("plane");
         // Indices 0 to 2 use the plane renderer and collider p1; higher indices use lplane and p2,
         // so each ship shape has its own collider.
-        if (p <= 2)
+        if (selected_plane <= 2)
         {
-            plane.sprite = planes[p];
+            plane.sprite = planes[selected_plane];
             p1.enabled = true; 
         }
         else
         {
-            lplane.sprite = planes[p];
+            lplane.sprite = planes[selected_plane];
             p2.enabled = true;
         }
        
         // Turnsped must have an entry for every index stored in "plane", or this throws.
-        turn_sped = Turnsped[p];
+        turn_speed = Turnsped[selected_plane];
             anim = GetComponentInChildren<Animator>();
        
             
@@ -64,12 +64,12 @@ public class plane_control : MonoBehaviour
     private void Start()
     {
         
-        // The banner shows only once, when ready and "noads" has not been bought; visiad stops
-        // repeated calls.
-        if (!visiad && Enhance.IsBannerAdReady() && PlayerPrefs.GetInt("noads")<1)
+        // The banner shows only once, when ready and "noads" has not been bought; banner_shown
+        // stops repeated calls.
+        if (!banner_shown && Enhance.IsBannerAdReady() && PlayerPrefs.GetInt("noads")<1)
         {
             Enhance.ShowBannerAdWithPosition(Enhance.Position.BOTTOM_CENTER);
-            visiad = true;
+            banner_shown = true;
         }
     }
 
@@ -81,11 +81,11 @@ public class plane_control : MonoBehaviour
         Debug.Log("ok");
         if (!destroy.dead)
         {
-            po = transform.position.x;
+            x_pos = transform.position.x;
             // Clamping the position, not the velocity, keeps the ship inside xleft to xright even
             // while steering pushes outward.
-            po = Mathf.Clamp(po, xleft, xright);
-            transform.position = new Vector3(po, transform.position.y, transform.position.z);
+            x_pos = Mathf.Clamp(x_pos, xleft, xright);
+            transform.position = new Vector3(x_pos, transform.position.y, transform.position.z);
             rb.velocity = Vector2.up * speed;
             Debug.Log("start");
             // When both r and l are true, no branch runs and the previous horizontal velocity
@@ -102,18 +102,18 @@ public class plane_control : MonoBehaviour
             {
                 still();
             }
-            if (!visiad && Enhance.IsBannerAdReady() && PlayerPrefs.GetInt("noads")<1)
+            if (!banner_shown && Enhance.IsBannerAdReady() && PlayerPrefs.GetInt("noads")<1)
             {
                 Enhance.ShowBannerAdWithPosition(Enhance.Position.BOTTOM_CENTER);
-                visiad = true;
+                banner_shown = true;
             }
 
         }
         else
         {
-            // The banner is hidden after death; visiad stays true, so it is not shown again while
-            // this object lives.
-            if (visiad)
+            // The banner is hidden after death; banner_shown stays true, so it is not shown again
+            // while this object lives.
+            if (banner_shown)
             {
                 Enhance.HideBannerAd();
             }
@@ -149,13 +149,13 @@ public class plane_control : MonoBehaviour
     public void left()
     {
        
-        rb.velocity = new Vector2(-turn_sped ,rb.velocity.y);
+        rb.velocity = new Vector2(-turn_speed ,rb.velocity.y);
         Debug.Log("left");
     }
     public void right()
     {
         
-        rb.velocity = new Vector2(turn_sped, rb.velocity.y);
+        rb.velocity = new Vector2(turn_speed, rb.velocity.y);
         Debug.Log("right");
     }
     public void still()

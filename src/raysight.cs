@@ -25,8 +25,8 @@ public class raysight : MonoBehaviour
         Physics2D.queriesStartInColliders = false;
         // Fire interval and damage come from the chosen plane, so Startime and Dam need an entry
         // for each plane index.
-        starttime = Startime[plane_control.p];
-        dam = Dam[plane_control.p];
+        starttime = Startime[plane_control.selected_plane];
+        dam = Dam[plane_control.selected_plane];
        
     }
     public static bool shoot = false;
