@@ -8,7 +8,7 @@ using TMPro;
 public class score : MonoBehaviour
 {
     public destroy ds;
-    private float alienpoints;  
+    private float money;  
     public  TextMeshProUGUI Score;
      public int sc;
     public float ap;
@@ -17,11 +17,11 @@ public class score : MonoBehaviour
     public static int numlife = 0;
     public GameObject restat, revive;
     public gameover go;
-    float rs = 1;
+    float tick = 1;
     public TextMeshProUGUI alienpoint;
     void Start()
     {
-        alienpoints = PlayerPrefs.GetFloat("money");
+        money = PlayerPrefs.GetFloat("money");
          
       TappxManagerUnity.instance.loadInterstitial(false);
     }
@@ -31,18 +31,18 @@ public class score : MonoBehaviour
     {
         if (!destroy.dead)
         {
-            // rs drops by 8 per second from 1, so score grows by roughly 8 points a second.
-            if (rs <= 0)
+            // tick drops by 8 per second from 1, so score grows by roughly 8 points a second.
+            if (tick <= 0)
             {
                 sc = sc + 1;
                 Score.text = sc.ToString();
                 alienpoint.text = ap.ToString();
-                rs = 1;
+                tick = 1;
             }
             
-            if (rs>0)
+            if (tick>0)
             {
-                rs -= 8*Time.deltaTime;
+                tick -= 8*Time.deltaTime;
             }
         }
         // This runs every frame, so each new point above the high score saves it and reports it to
@@ -67,11 +67,11 @@ public class score : MonoBehaviour
             if (!stopcollect)
             {
                 al.text = ap.ToString();
-                alienpoints = alienpoints + ap;
+                money = money + ap;
                 Score1.text = sc.ToString();
                 stopcollect = true;
-                Debug.Log("money" + alienpoints);
-                PlayerPrefs.SetFloat("money", alienpoints);
+                Debug.Log("money" + money);
+                PlayerPrefs.SetFloat("money", money);
 
             }
           
