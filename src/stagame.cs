@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public class stagame : MonoBehaviour
 {
     public  Slider slider;
-    bool inter;
+    bool online;
     public GameObject ali,tryagain;
 
     AsyncOperation prog;
@@ -19,10 +19,10 @@ public class stagame : MonoBehaviour
     void Start()
     {
       
-        StartCoroutine(loadineg());
+        StartCoroutine(loading());
     }
 
-    IEnumerator loadineg()
+    IEnumerator loading()
     {
         prog = SceneManager.LoadSceneAsync("mainmenu");
         // With activation held back, Unity stops progress at 0.9, which is why the loop checks
@@ -30,11 +30,11 @@ public class stagame : MonoBehaviour
         prog.allowSceneActivation = false;
          if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-         inter = true;
+         online = true;
         }
         else
         {
-            inter = false;
+            online = false;
         }
         // Progress stays at 0.9 while activation is held, so the loop keeps running until the
         // scene activates.
@@ -45,12 +45,12 @@ public class stagame : MonoBehaviour
                 // After loading, the bar eases 10% of the way toward 3 each frame, so it nears
                 // 2.999 after about 60 frames.
                 slider.value = Mathf.Lerp(slider.value, 3, 0.1f);
-                if (slider.value >= 2.999f && inter)
+                if (slider.value >= 2.999f && online)
                 {
                     prog.allowSceneActivation = true;
                     
                 }
-                else if(!inter && slider.value >= 2.999f)
+                else if(!online && slider.value >= 2.999f)
                 {
                     ali.SetActive(false);
                     tryagain.SetActive(true);
@@ -79,13 +79,13 @@ public class stagame : MonoBehaviour
     {
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            inter = true;
+            online = true;
             ali.SetActive(true);
             tryagain.SetActive(false);
         }
         else
         {
-            inter = false;
+            online = false;
         }
     }
 }
