@@ -33,7 +33,7 @@ public class shopduplicate : MonoBehaviour
     public GameObject costtag;  //bot active or not
     public TextMeshProUGUI buyoreuiq;//set the menu as buy or select
     public GameObject buybotton;//butonn active or not
-    int privescene;//set privius scene axtive innex
+    int previousplane;//set privius scene axtive innex
     public int cash;
     public GameObject silv, gold , noads,dol;
     public AudioSource get;
@@ -62,7 +62,7 @@ public class shopduplicate : MonoBehaviour
     public void nextbut()
     {
         Debug.Log("pressedn");
-        privescene = a;
+        previousplane = a;
         a = a + 1;//go to next plane
         // The last index is reachable, but the next button hides when it is reached; its MoveIn
         // fires only when leaving index 0.
@@ -72,13 +72,13 @@ public class shopduplicate : MonoBehaviour
             //stop seting actve index
              next.MoveOut();
         }
-        else if(privescene == 0)
+        else if(previousplane == 0)
         {
             back.MoveIn();
 
         }
         Debug.Log("a="+a);
-        Debug.Log("presi"+privescene);
+        Debug.Log("presi"+previousplane);
            planeselecter();
        
 
@@ -87,8 +87,8 @@ public class shopduplicate : MonoBehaviour
     public void backbut()
     {
         Debug.Log("pressedb");
-        privescene = a;
-        Debug.Log("pri"+privescene);
+        previousplane = a;
+        Debug.Log("pri"+previousplane);
         a = a - 1;//goe back to last index
         if (a <= 0)
         {
@@ -96,13 +96,13 @@ public class shopduplicate : MonoBehaviour
             //stop seting actve innder
             back.MoveOut();
         }
-        else if (privescene == planes.Length - 1)
+        else if (previousplane == planes.Length - 1)
         {
             next.MoveIn();
 
         }
         Debug.Log("a="+a);
-        Debug.Log("presi"+privescene);
+        Debug.Log("presi"+previousplane);
         planeselecter();
        
     }
@@ -113,9 +113,9 @@ public class shopduplicate : MonoBehaviour
         // inactive the past plane and active current plane
         Debug.Log(a);
         Debug.Log(selectedplane);
-        // Swaps the shown plane with a 0.5 second scale-out first; privescene must hold the index
-        // before the change.
-        StartCoroutine(change(Planes[privescene], Planes[a], planes[privescene], planes[a]));
+        // Swaps the shown plane with a 0.5 second scale-out first; previousplane must hold the
+        // index before the change.
+        StartCoroutine(change(Planes[previousplane], Planes[a], planes[previousplane], planes[a]));
         // Indices 4 to 6 are skipped here and handled in the own blocks below; they are not bought
         // with in-game money from this panel.
         if (purchased[a] == 0&&a!=4&&a!=5&&a!=6) //check plane axtive or not
@@ -374,13 +374,13 @@ void  valueloader()
          buybotton.SetActive(false);
     }
       // uiup down and scale
-    IEnumerator change(EaseUI im1,EaseUI im2, GameObject Im1,GameObject Im2)
+    IEnumerator change(EaseUI oldui, EaseUI newui, GameObject oldplane, GameObject newplane)
     {
-    im1.ScaleOut();
+    oldui.ScaleOut();
     yield return new WaitForSeconds(0.5f);
-    Im1.SetActive(false);
-    Im2.SetActive(true);
-    im2.ScaleIn();
+    oldplane.SetActive(false);
+    newplane.SetActive(true);
+    newui.ScaleIn();
     }
 
       // starting and ending shopui

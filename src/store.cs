@@ -33,7 +33,7 @@ private float[] price={100,100,200,500,1,2,2};
     public TextMeshProUGUI BuyButtonLabel;
     
     public GameObject buybotton;
-    private int privescene;
+    private int previousplane;
     public int cash;
     public GameObject silv;
     public GameObject gold;
@@ -67,19 +67,19 @@ private float[] price={100,100,200,500,1,2,2};
     public void nextbut()
     {
        Debug.Log("pressedn");
-        privescene = CurrentPlane;
+        previousplane = CurrentPlane;
         CurrentPlane++;
         if (CurrentPlane >= planes.Length-1)
         {
             CurrentPlane = planes.Length-1;
             next.MoveOut();
-        }else if (privescene==0)
+        }else if (previousplane==0)
         {
             back.MoveIn();
         }
         
         Debug.Log("a="+CurrentPlane);
-        Debug.Log("presi"+privescene);
+        Debug.Log("presi"+previousplane);
 
         planeselecter();
         
@@ -88,19 +88,19 @@ private float[] price={100,100,200,500,1,2,2};
     public void backbut()
     {
         Debug.Log("pressedb");
-        privescene=CurrentPlane;
-        Debug.Log("pri"+privescene);
+        previousplane=CurrentPlane;
+        Debug.Log("pri"+previousplane);
         CurrentPlane--;
         if (CurrentPlane<=0)
         {
             CurrentPlane=0;
             back.MoveOut();
-        }else if (privescene == planes.Length-1)
+        }else if (previousplane == planes.Length-1)
         {
             next.MoveIn();
         }
         Debug.Log("a="+CurrentPlane);
-        Debug.Log("presi"+privescene);
+        Debug.Log("presi"+previousplane);
         planeselecter();
     }
 
@@ -109,7 +109,7 @@ private float[] price={100,100,200,500,1,2,2};
         Debug.Log(CurrentPlane);
         Debug.Log(selectedplane);
         
-            StartCoroutine(change(Planes[privescene],Planes[CurrentPlane],planes[privescene],planes[CurrentPlane]));
+            StartCoroutine(change(Planes[previousplane],Planes[CurrentPlane],planes[previousplane],planes[CurrentPlane]));
        
         
         if (purchased[CurrentPlane]==0&& CurrentPlane!=6)
@@ -300,13 +300,13 @@ private float[] price={100,100,200,500,1,2,2};
 
     }
 
-    IEnumerator change(EaseUI im1,EaseUI im2,GameObject Im1 ,GameObject Im2)
+    IEnumerator change(EaseUI oldui, EaseUI newui, GameObject oldplane, GameObject newplane)
     {
-        im1.ScaleOut();
+        oldui.ScaleOut();
         yield return new WaitForSeconds(.5f);
-        Im1.SetActive(false);
-        Im2.SetActive(true);
-        im2.ScaleIn();
+        oldplane.SetActive(false);
+        newplane.SetActive(true);
+        newui.ScaleIn();
     }
 
     public IEnumerator starui()
