@@ -13,7 +13,7 @@ public AudioSource RevealSound;
 
   public void Show()
   {
-      StartCoroutine(St());
+      StartCoroutine(Reveal());
   }
 
   public void Hide()
@@ -23,7 +23,7 @@ public AudioSource RevealSound;
       RevealPanel.MoveOut();
   }
 
-  IEnumerator St()
+  IEnumerator Reveal()
   {
       HeaderPanel.MoveIn();
       yield return new WaitForSeconds(.7f);

@@ -28,7 +28,7 @@ public class gameover : MonoBehaviour
         
     }
     
-    IEnumerator st()
+    IEnumerator showpanel()
     {
         gameov.MoveIn();
         yield return new WaitForSeconds(.5f);
@@ -56,7 +56,7 @@ public class gameover : MonoBehaviour
         
     }
     
-    IEnumerator cst()
+    IEnumerator hidepanel()
     {
         manu.MoveOut();
 
@@ -74,12 +74,12 @@ public class gameover : MonoBehaviour
     }
     public void ShowGameOver()
     {
-        StartCoroutine(st());
+        StartCoroutine(showpanel());
     }
 
     public void HideGameOver()
     {
-        StartCoroutine(cst());
+        StartCoroutine(hidepanel());
     }
     
     public void cheer()

@@ -27,9 +27,9 @@ public class prizeui : MonoBehaviour
 
     public void sp()
     {
-        StartCoroutine(SP());
+        StartCoroutine(openpanel());
     }
-    IEnumerator SP()
+    IEnumerator openpanel()
     {
         // Opening and closing use the same order with 0.3 second gaps: priz, then bu, then lil.
         priz.MoveIn();
@@ -40,9 +40,9 @@ public class prizeui : MonoBehaviour
     }
     public void ep()
     {
-        StartCoroutine(EP());
+        StartCoroutine(closepanel());
     }
-    IEnumerator EP()
+    IEnumerator closepanel()
     {
         priz.MoveOut();
         yield return new WaitForSeconds(0.3f);

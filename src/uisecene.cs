@@ -35,15 +35,15 @@ public class uisecene : MonoBehaviour
 
     public void shop()
     {
-        StartCoroutine(sh());
+        StartCoroutine(openshop());
     }
 
     public void exitshop()
     {
-        StartCoroutine(exsh());
+        StartCoroutine(closeshop());
     }
 
-    IEnumerator sh()
+    IEnumerator openshop()
     {
         manu.emai();
         yield return new WaitForSeconds(1.8f);
@@ -53,7 +53,7 @@ public class uisecene : MonoBehaviour
         Shop.StartShop();
     }
 
-    IEnumerator exsh()
+    IEnumerator closeshop()
     {
         Shop.ensho();
         yield return new WaitForSeconds(1.8f);
@@ -66,10 +66,10 @@ public class uisecene : MonoBehaviour
 
     public void StartGame(   )
     {
-        StartCoroutine(ply());
+        StartCoroutine(play());
     }
 
-    IEnumerator ply()
+    IEnumerator play()
     {
         AsyncOperation prog= SceneManager.LoadSceneAsync("game");
         prog.allowSceneActivation = false;
@@ -84,10 +84,10 @@ public class uisecene : MonoBehaviour
 
     public void ShowPrize()
     {
-        StartCoroutine(Prz());
+        StartCoroutine(openprize());
     }
 
-    IEnumerator Prz()
+    IEnumerator openprize()
     {
         manu.emai();
         yield return new WaitForSeconds(1.8f);
@@ -98,10 +98,10 @@ public class uisecene : MonoBehaviour
     }
     public void ExitPrize()
     {
-        StartCoroutine(ePrz());
+        StartCoroutine(closeprize());
     }
 
-    IEnumerator ePrz()
+    IEnumerator closeprize()
     {
         PrizeController.ep();
         yield return new WaitForSeconds(.8f);
