@@ -108,7 +108,6 @@ public class prizeui : MonoBehaviour
     private void FinishSharing(eShareResult _result)
     {
         Debug.Log(_result);
-    int i = 1;
         // The share bonus of 10 is paid only once; "shared" is then set to 1 whatever the share
         // result was.
         if(PlayerPrefs.GetInt("shared")<1)
@@ -117,7 +116,7 @@ public class prizeui : MonoBehaviour
         PlayerPrefs.SetFloat("money",num); 
         clik.Play();
         }
-         PlayerPrefs.SetInt("shared",i);
+         PlayerPrefs.SetInt("shared",1);
     }
 
    #endregion
