@@ -20,7 +20,7 @@ public class GameTests : Scene
     void Put(float y)
     {
         Ship.position = new Vector3(0, -50);
-        Wait(0.02f);
+        Wait(Engine.frameTime);
         Ship.position = new Vector3(0, y);
     }
 
@@ -123,7 +123,7 @@ public class GameTests : Scene
         Wait(1);
         Assert.True(destroy.dead);
         boss.takedamage(boss.health);
-        Wait(0.02f);
+        Wait(Engine.frameTime);
         Assert.Null(GameObject.FindGameObjectWithTag("boss"));
     }
 
@@ -194,7 +194,7 @@ public class GameTests : Scene
         var share = Get<share>("Share");
         share.ShareSocialMedia();
         Assert.DoesNotContain(said, s => s.StartsWith("share sheet"));
-        Wait(0.02f);
+        Wait(Engine.frameTime);
         Assert.Contains(said, s => s.StartsWith("share sheet") && s.EndsWith("1080x1920"));
         share.rate();
         Assert.Contains("opens https://play.google.com/store/apps/details?id=com.AlraRel.saceshooter", said);

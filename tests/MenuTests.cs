@@ -60,7 +60,7 @@ public class MenuTests : Scene
         Assert.Same(ui.alst, ui.MusicSource.clip);
         Assert.True(ui.MusicSource.isPlaying && ui.MusicAnimator.values["taking"]);
         ui.stopmu();
-        Wait(0.02f);
+        Wait(Engine.frameTime);
         Assert.False(ui.MusicAnimator.values["taking"]);
         ui.manu.emai();
         Wait(1.5f);
@@ -133,7 +133,7 @@ public class MenuTests : Scene
         PlayerPrefs.SetInt("highscore", 42);
         ui.PrizeController.showboard();
         Assert.Empty(said.FindAll(s => s.StartsWith("leaderboard")));
-        Wait(0.02f);
+        Wait(Engine.frameTime);
         gpg_manager.reportscore();
         ui.PrizeController.showboard();
         Assert.Contains("leaderboard: highscore 42", said);
