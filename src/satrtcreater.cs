@@ -7,10 +7,10 @@ public class satrtcreater : MonoBehaviour
 {
    public Transform inst;
    public GameObject env;
-     void OnTriggerEnter2D(Collider2D d)
+     void OnTriggerEnter2D(Collider2D other)
     {
         // The same exact-name check on "normal plane green" as in procedual_map.
-        if(d.name=="normal plane green")
+        if(other.name=="normal plane green")
         {
             Debug.Log("yes");
             Instantiate(env, inst.position,Quaternion.identity);
